@@ -1,0 +1,34 @@
+using System;
+
+namespace norlaVio.Domain.DTOs
+{
+    [Serializable]
+    public class cysalinRptInputDataMDTO
+    {
+        public Int32 cysalinYear { get; set; }
+
+        public Int32 cysalinApplyNo { get; set; }
+
+        public Int32 cysalinApplySeq { get; set; }
+
+        public Int32 cysalinDecideNo { get; set; }
+
+        public Int32 cysalinDecideSeq { get; set; }
+
+        public Decimal? cysalinOtherNumTot { get; set; }
+
+        public Decimal? cysalinSelfNum { get; set; }
+
+        public DateTime? cysalinPeriodStart { get; set; }
+
+        public DateTime? cysalinPeriodEnd { get; set; }
+
+        public DateTime? cysalinExpFinishDate { get; set; }
+
+        public DateTime? cysalinRealFinishDate { get; set; }
+
+        public DateTime? cysalinStartDate { get; set; }
+
+        public DateTime? cysalinEndDate { get; set; }
+    }
+}
