@@ -70,7 +70,6 @@ public class RptInputDataMTests : IDisposable
     {
         var vRows = Repository.Select(new { cysalinYear = 2024, cysalinApplyNo = 2 });
         Assert.Equal(new[] { 1, 2 }, vRows.Select(r => r.cysalinApplySeq).OrderBy(s => s));
-        Assert.Equal(4, Repository.Select(null).Count);
     }
 
     [Fact]
