@@ -74,7 +74,9 @@ cysalinSelfNum,
 cysalinPeriodStart,
 cysalinPeriodEnd,
 cysalinExpFinishDate,
-cysalinRealFinishDate
+cysalinRealFinishDate,
+cysalinStartDate,
+cysalinEndDate
 
 	)
 VALUES
@@ -92,7 +94,9 @@ VALUES
 @cysalinPeriodStart,
 @cysalinPeriodEnd,
 @cysalinExpFinishDate,
-@cysalinRealFinishDate
+@cysalinRealFinishDate,
+@cysalinStartDate,
+@cysalinEndDate
 
 	)
 ";
@@ -144,7 +148,9 @@ cysalinSelfNum = @cysalinSelfNum,
 cysalinPeriodStart = @cysalinPeriodStart,
 cysalinPeriodEnd = @cysalinPeriodEnd,
 cysalinExpFinishDate = @cysalinExpFinishDate,
-cysalinRealFinishDate = @cysalinRealFinishDate
+cysalinRealFinishDate = @cysalinRealFinishDate,
+cysalinStartDate = @cysalinStartDate,
+cysalinEndDate = @cysalinEndDate
 
 
     FROM cysalinRptInputDataM A
