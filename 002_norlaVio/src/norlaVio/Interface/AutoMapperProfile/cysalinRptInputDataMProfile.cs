@@ -8,8 +8,8 @@ namespace norlaVio.Interface.AutoMapperProfile
     {
         protected override void Configure()
         {
-            AutoMapper.Mapper.CreateMap<cysalinRptInputDataM, cysalinRptInputDataMDTO>();
-            AutoMapper.Mapper.CreateMap<cysalinRptInputDataMDTO, cysalinRptInputDataM>();
+            Mapper.CreateMap<cysalinRptInputDataM, cysalinRptInputDataMDTO>();
+            Mapper.CreateMap<cysalinRptInputDataMDTO, cysalinRptInputDataM>();
         }
     }
 }
