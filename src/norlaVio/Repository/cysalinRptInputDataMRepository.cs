@@ -8,12 +8,12 @@ namespace norlaVio.Repository
 {
     public class cysalinRptInputDataMRepository : GenericADORepository<cysalinRptInputDataM>, IDisposable
     {
-           public cysalinRptInputDataMRepository(string pConnectionString, string pProviderName)
+        public cysalinRptInputDataMRepository(string pConnectionString, string pProviderName)
             : base(pConnectionString, pProviderName){ }
 
         protected override string SelectSQL()
         {
-            var vREPLACE_SQL = @"
+            return @"
 SELECT TOP 100 PERCENT *
     FROM cysalinRptInputDataM A
     WHERE 1 = 1
@@ -27,7 +27,6 @@ AND (A.cysalinDecideNo = @cysalinDecideNo OR @cysalinDecideNo IS NULL)
 
     ORDER BY  A.cysalinDecideSeq ,A.cysalinApplyNo ,A.cysalinYear ,A.cysalinApplySeq ,A.cysalinDecideNo    --A.bnkBankNo, A.bnksBankSubNo
 ";
-            return vREPLACE_SQL;
         }
 
         protected override string SelectAnySQL(string pSELECT,string pWHERE,string pORDER)
@@ -43,7 +42,7 @@ SELECT TOP 100 PERCENT *
 
         protected override string InsertSQL()
         {
-            var vREPLACE_SQL = @"
+            return @"
 INSERT INTO cysalinRptInputDataM
     (
 	--  bnkBankNo, bnksBankSubNo, bnksBankSubName, bnksBankSubAlias, bnksToBankSubNo
@@ -85,7 +84,6 @@ VALUES
 
 	)
 ";
-            return vREPLACE_SQL;
         }
 
         protected override string DeleteSQL(string pWHERE)
